@@ -20,10 +20,25 @@ namespace RadDragAndDropManagerDropQueryExample
             string line;
             while ((line = Console.ReadLine()) != null)
             {
-                Drag(page, line.Split(' ', StringSplitOptions.RemoveEmptyEntries));
+                string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                Run(app, () => Drag(page, words));
                 Show(page);
             }
             app.RaiseExit();
+        }
+
+        // An exception of the page's code goes to App, as the plug-in hands it on, then the queued
+        // work runs. One that App leaves unhandled ends the program.
+        public static void Run(Application app, Action work)
+        {
+            try
+            {
+                work();
+            }
+            catch (Exception x) when (app.RaiseUnhandledException(x))
+            {
+            }
+            Deployment.Current.Dispatcher.Run();
         }
 
         // A press on a list that shows ITEM lands on that item's row, any other on FROM itself.

@@ -1,11 +1,14 @@
 // Stand-in for the Silverlight runtime: only the members the page calls. LoadComponent builds the
 // element tree of an embedded XAML file; layout belongs to the renderer, which is not rebuilt.
+// HtmlPage.Window.Eval runs the page's JavaScript in the served package Jint.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Controls;
 using System.Xml.Linq;
+using Jint;
+using Jint.Runtime;
 
 namespace System.Windows
 {
@@ -54,6 +57,13 @@ namespace System.Windows
         {
             this.Exit(this, EventArgs.Empty);
         }
+
+        internal bool RaiseUnhandledException(Exception exception)
+        {
+            ApplicationUnhandledExceptionEventArgs e = new ApplicationUnhandledExceptionEventArgs { ExceptionObject = exception };
+            this.UnhandledException(this, e);
+            return e.Handled;
+        }
     }
 
     public class StartupEventArgs : EventArgs
@@ -87,9 +97,19 @@ namespace System.Windows
 
     public class Dispatcher
     {
+        private readonly Queue<Action> queue = new Queue<Action>();
+
         public void BeginInvoke(Action action)
         {
-            action();
+            this.queue.Enqueue(action);
+        }
+
+        internal void Run()
+        {
+            while (this.queue.Count > 0)
+            {
+                this.queue.Dequeue()();
+            }
         }
     }
 }
@@ -124,9 +144,20 @@ namespace System.Windows.Browser
 
     public class HtmlWindow
     {
+        private readonly Engine engine = new Engine();
+
+        // The page's JavaScript; a script error goes to the console, as a browser's does.
         public object Eval(string code)
         {
-            return null;
+            try
+            {
+                return this.engine.Evaluate(code).ToObject();
+            }
+            catch (JavaScriptException x)
+            {
+                Console.Error.WriteLine("Uncaught " + x.Error);
+                return null;
+            }
         }
     }
 }

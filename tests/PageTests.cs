@@ -39,4 +39,13 @@ public class PageTests
     {
         Assert.EndsWith("\n" + Start, Run(line));
     }
+
+    [Fact]
+    public void UnhandledErrorReachesThePage()
+    {
+        StringWriter error = new StringWriter();
+        Console.SetError(error);
+        Host.Run(new App(), () => throw new Exception("say \"hi\" C:\\x\r\nend"));
+        Assert.StartsWith("Uncaught Error: Unhandled Error in Silverlight Application say 'hi' C:\\x\nend   at ", error.ToString());
+    }
 }
