@@ -77,15 +77,15 @@ namespace RadDragAndDropManagerDropQueryExample
         private void OnDropInfo(object sender, DragDropEventArgs e)
         {
             Telerik.Windows.Controls.DataControl destination = e.Options.Destination as Telerik.Windows.Controls.DataControl;
-            IList<string> ds = destination.ItemsSource as IList < string >;
+            IList<string> itemSource = destination.ItemsSource as IList<string>;
             string payload = e.Options.Payload as string;
             if (e.Options.Status == DragStatus.DropComplete)
             {
                 // The duplicate check repeats the drop query's rule, so a value is never added
                 // twice.
-                if (!ds.Contains(payload))
+                if (!itemSource.Contains(payload))
                 {
-                    ds.Add(payload);
+                    itemSource.Add(payload);
                 }
             }
         }
@@ -93,7 +93,7 @@ namespace RadDragAndDropManagerDropQueryExample
         private void OnDropQuery(object sender, DragDropQueryEventArgs e)
         {
             Telerik.Windows.Controls.DataControl destination = e.Options.Destination as Telerik.Windows.Controls.DataControl;
-            IList<string> ds = destination.ItemsSource as IList<string>;
+            IList<string> itemSource = destination.ItemsSource as IList<string>;
             string payload = e.Options.Payload as string;
             // Only treeView1 accepts drops, matched by its XAML name; renaming it there silently
             // disables all drops.
@@ -105,7 +105,7 @@ namespace RadDragAndDropManagerDropQueryExample
             {
                 // Refuses a missing payload and any value treeView1 already holds, e.g. "0" from
                 // the grid.
-                e.QueryResult = payload != null && !ds.Contains(payload);
+                e.QueryResult = payload != null && !itemSource.Contains(payload);
             }
         }
 
